@@ -28,7 +28,7 @@ namespace Sha_256
                 try
                 {
                     string InputFileNumber = openFileDlg.FileName;
-                    Process CMD_prompts = new Process();
+                    using Process CMD_prompts = new Process();
 
                     CMD_prompts.StartInfo.FileName = "certutil";
                     CMD_prompts.StartInfo.UseShellExecute = false;
@@ -43,6 +43,7 @@ namespace Sha_256
                     CMD_prompts.Start();
 
                     string Output = CMD_prompts.StandardOutput.ReadToEnd();
+                    CMD_prompts.WaitForExit();
 
                     // Dropping carriage returns lets the split on '\n' give lines without a
                     // trailing '\r'.
