@@ -28,32 +28,32 @@ namespace Sha_256
                 try
                 {
                     string InputFileNumber = openFileDlg.FileName;
-                    using Process CMD_prompts = new Process();
+                    using Process certutil = new Process();
 
-                    CMD_prompts.StartInfo.FileName = "certutil";
-                    CMD_prompts.StartInfo.UseShellExecute = false;
-                    CMD_prompts.StartInfo.RedirectStandardOutput = true;
-                    CMD_prompts.StartInfo.CreateNoWindow = true;
+                    certutil.StartInfo.FileName = "certutil";
+                    certutil.StartInfo.UseShellExecute = false;
+                    certutil.StartInfo.RedirectStandardOutput = true;
+                    certutil.StartInfo.CreateNoWindow = true;
                     // ArgumentList quotes each entry separately, so a path with spaces reaches
                     // certutil as one argument.
-                    CMD_prompts.StartInfo.ArgumentList.Add("-hashfile");
-                    CMD_prompts.StartInfo.ArgumentList.Add(InputFileNumber);
-                    CMD_prompts.StartInfo.ArgumentList.Add("SHA256");
+                    certutil.StartInfo.ArgumentList.Add("-hashfile");
+                    certutil.StartInfo.ArgumentList.Add(InputFileNumber);
+                    certutil.StartInfo.ArgumentList.Add("SHA256");
 
-                    CMD_prompts.Start();
+                    certutil.Start();
 
-                    string Output = CMD_prompts.StandardOutput.ReadToEnd();
-                    CMD_prompts.WaitForExit();
+                    string Output = certutil.StandardOutput.ReadToEnd();
+                    certutil.WaitForExit();
 
                     // Dropping carriage returns lets the split on '\n' give lines without a
                     // trailing '\r'.
                     Output = Output.Replace("\r", "");
-                    string[] Res2 = Output.Split('\n');
+                    string[] lines = Output.Split('\n');
 
                     // Line 0 is the header naming the file and line 1 the hex hash; too few lines
                     // throws IndexOutOfRangeException, which the catch shows as an error.
-                    FileName.Content = Res2[0];
-                    Actual.Text = Res2[1].Trim();
+                    FileName.Content = lines[0];
+                    Actual.Text = lines[1].Trim();
                 }
                 catch (Exception ex)
                 {
