@@ -19,15 +19,13 @@ namespace Sha_256
             openFileDlg.DefaultExt = ".exe";
             openFileDlg.Filter = "Files (*.zip;*.exe)|*.zip;*.exe;|All files (*.*)|*.*";
 
-            Nullable<bool> result = openFileDlg.ShowDialog();
-            if (result == true)
+            if (openFileDlg.ShowDialog() == true)
             {
                 // Clear the old verdict so it is not shown beside a new file's hash.
                 Res.Content = "?";
                 Res.Background = Brushes.WhiteSmoke;
                 try
                 {
-                    string InputFileNumber = openFileDlg.FileName;
                     using Process certutil = new Process();
 
                     certutil.StartInfo.FileName = "certutil";
@@ -37,7 +35,7 @@ namespace Sha_256
                     // ArgumentList quotes each entry separately, so a path with spaces reaches
                     // certutil as one argument.
                     certutil.StartInfo.ArgumentList.Add("-hashfile");
-                    certutil.StartInfo.ArgumentList.Add(InputFileNumber);
+                    certutil.StartInfo.ArgumentList.Add(openFileDlg.FileName);
                     certutil.StartInfo.ArgumentList.Add("SHA256");
 
                     certutil.Start();
